@@ -1,0 +1,48 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// Engine state is static: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts in a fresh scene with time running, and builds its objects as a scene file
+/// would hold them.
+/// </summary>
+public abstract class SceneTest
+{
+    protected SceneTest()
+    {
+        SceneManager.LoadScene("test");
+        Time.timeScale = 1f;
+    }
+
+    protected static string Active => SceneManager.GetActiveScene().name;
+
+    protected static T Add<T>(string name = null) where T : Component, new()
+    {
+        return new GameObject(name ?? typeof(T).Name).AddComponent<T>();
+    }
+
+    /// <summary>Sets a private serialized field as a scene file would.</summary>
+    protected static void Fill(object target, string field, object value)
+    {
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+    }
+
+    /// <summary>Plays frames until done holds, and returns how many it took.</summary>
+    protected static int Until(Func<bool> done, int limit = 20000)
+    {
+        for (int frames = 0; frames < limit; frames++)
+        {
+            if (done())
+            {
+                return frames;
+            }
+            Engine.Frame();
+        }
+        throw new Xunit.Sdk.XunitException("not reached in " + limit + " frames");
+    }
+}
