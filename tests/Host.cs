@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -24,6 +26,60 @@ public abstract class SceneTest
     protected static T Add<T>(string name = null) where T : Component, new()
     {
         return new GameObject(name ?? typeof(T).Name).AddComponent<T>();
+    }
+
+    protected static GameObject Hidden(string name)
+    {
+        var hidden = new GameObject(name);
+        hidden.SetActive(false);
+        return hidden;
+    }
+
+    /// <summary>The player's collider enters the trigger, as physics would send it.</summary>
+    protected static void Enter(Component trigger)
+    {
+        trigger.gameObject.SendMessage("OnTriggerEnter", new GameObject("player").AddComponent<Collider>());
+    }
+
+    protected static bool Gone(Component component)
+    {
+        return !SceneManager.GetActiveScene().GetRootGameObjects().Contains(component.gameObject);
+    }
+
+    /// <summary>What the action logs, errors included.</summary>
+    protected static string Output(Action action)
+    {
+        TextWriter output = Console.Out, error = Console.Error;
+        var log = new StringWriter();
+        Console.SetOut(log);
+        Console.SetError(log);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(output);
+            Console.SetError(error);
+        }
+        return log.ToString();
+    }
+
+    /// <summary>Whether the action quits the application.</summary>
+    protected static bool Quits(Action action)
+    {
+        bool quit = false;
+        Action onQuit = () => quit = true;
+        Application.quitting += onQuit;
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Application.quitting -= onQuit;
+        }
+        return quit;
     }
 
     /// <summary>Sets a private serialized field as a scene file would.</summary>
