@@ -23,6 +23,8 @@ public abstract class SceneTest
 
     protected static string Active => SceneManager.GetActiveScene().name;
 
+    protected static GameObject[] Roots => SceneManager.GetActiveScene().GetRootGameObjects();
+
     protected static T Add<T>(string name = null) where T : Component, new()
     {
         return new GameObject(name ?? typeof(T).Name).AddComponent<T>();
@@ -43,7 +45,7 @@ public abstract class SceneTest
 
     protected static bool Gone(Component component)
     {
-        return !SceneManager.GetActiveScene().GetRootGameObjects().Contains(component.gameObject);
+        return !Roots.Contains(component.gameObject);
     }
 
     /// <summary>What the action logs, errors included.</summary>
