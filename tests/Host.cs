@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityStandardAssets.ImageEffects;
 using Xunit;
 
 // Engine state is static: the tests run one at a time.
@@ -29,6 +30,24 @@ public abstract class SceneTest
     {
         return new GameObject(name ?? typeof(T).Name).AddComponent<T>();
     }
+
+    /// <summary>The main camera, its blur switched off.</summary>
+    protected static BlurOptimized Blur()
+    {
+        var camera = Add<Camera>("camera");
+        camera.gameObject.tag = "MainCamera";
+        var blur = camera.gameObject.AddComponent<BlurOptimized>();
+        blur.enabled = false;
+        return blur;
+    }
+
+    protected static void LockCursor()
+    {
+        Cursor.lockState = CursorLockMode.Locked;
+        Cursor.visible = false;
+    }
+
+    protected static bool CursorFree => Cursor.lockState == CursorLockMode.None && Cursor.visible;
 
     protected static GameObject Hidden(string name)
     {

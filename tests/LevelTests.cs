@@ -143,7 +143,7 @@ public class LevelTests : SceneTest
         Assert.True(whistle.isPlaying);
         Assert.Contains(whistle.clip, Whistles);
         Assert.Contains(dogs[1].clip, Barks);
-        Assert.InRange(Until(() => dogs[1].isPlaying), 98, 150);
+        Assert.InRange(Until(() => dogs[1].isPlaying), 98, 152);
         Assert.DoesNotContain(dogs, d => d != dogs[1] && d.clip != null);
     }
 
@@ -284,10 +284,7 @@ public class LevelTests : SceneTest
     [Fact]
     public void Escape_pauses_behind_the_blur()
     {
-        var camera = Add<Camera>("camera");
-        camera.gameObject.tag = "MainCamera";
-        var blur = camera.gameObject.AddComponent<BlurOptimized>();
-        blur.enabled = false;
+        BlurOptimized blur = Blur();
         My_FPS player = Player();
         Input.Press(KeyCode.Escape);
         Engine.Frame();

@@ -69,14 +69,12 @@ public class SplashAndMenuTests : SceneTest
     public void Menu_start_restarts_time_and_frees_the_cursor()
     {
         Time.timeScale = 0f;
-        Cursor.lockState = CursorLockMode.Locked;
-        Cursor.visible = false;
+        LockCursor();
         Add<Menu_Run>();
         Engine.Frame();
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(60, Application.targetFrameRate);
-        Assert.Equal(CursorLockMode.None, Cursor.lockState);
-        Assert.True(Cursor.visible);
+        Assert.True(CursorFree);
     }
 
     // Job 5
