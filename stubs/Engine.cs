@@ -52,9 +52,8 @@ namespace UnityEngine
         /// <summary>The enabled behaviours of active objects still in the active scene, checked as each is reached.</summary>
         private static IEnumerable<MonoBehaviour> Live()
         {
-            List<GameObject> objects = SceneManager.GetActiveScene().objects;
-            return objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList()
-                .Where(b => b.enabled && b.gameObject.activeSelf && objects.Contains(b.gameObject));
+            return SceneManager.GetActiveScene().objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList()
+                .Where(b => b.enabled && b.gameObject.activeSelf && SceneManager.GetActiveScene().objects.Contains(b.gameObject));
         }
     }
 
