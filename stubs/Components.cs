@@ -41,7 +41,7 @@ namespace UnityEngine
             return Raycast(ray.origin, ray.direction, out hitInfo, maxDistance);
         }
 
-        /// <summary>The nearest hit within maxDistance on an enabled collider of an active object.</summary>
+        /// <summary>The nearest hit within maxDistance on an enabled collider of an active object; layers are not kept here.</summary>
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = default;
