@@ -63,7 +63,7 @@ public class Blood_Decal : MonoBehaviour
 			// Only rays that hit something within SplashRange place a decal.
 			if (Physics.Raycast(location, RandoOn, out hitinfo, SplashRange))
 			{
-				Transform decal = Instantiate(PaintPrefab, hitinfo.point, Quaternion.FromToRotation(Vector3.back, hitinfo.normal)) as Transform;
+				Transform decal = Instantiate(PaintPrefab, hitinfo.point, Quaternion.FromToRotation(Vector3.back, hitinfo.normal));
 				float PaintScale = Random.Range(MinScale, MaxScale);
 				// Scales only x and y, keeping the decal's depth.
 				decal.localScale = new Vector3(decal.localScale.x * PaintScale, decal.localScale.y * PaintScale, decal.localScale.z);

@@ -19,7 +19,7 @@ public class Dog_bark_random : MonoBehaviour
 		// bark_snd needs at least six clips, because Random.Range with ints excludes 6.
 		GetComponent<AudioSource>().clip = bark_snd[Random.Range(0, 6)];
 		// The integer overload gives a delay of 2 or 3 seconds.
-		Cooldown = Time.time + (float)Random.Range(2, 4);
+		Cooldown = Time.time + Random.Range(2, 4);
 		ON = true;
 	}
 

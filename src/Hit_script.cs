@@ -22,7 +22,7 @@ public class Hit_script : MonoBehaviour
 	private void Update()
 	{
 		// The hit box stays live for 0.1 s after Enabled(), then deactivates.
-		if ((double)Cooldown + 0.1 <= (double)Time.time)
+		if (Cooldown + 0.1 <= Time.time)
 		{
 			base.gameObject.SetActive(false);
 		}
