@@ -35,12 +35,10 @@ public class Whistle : MonoBehaviour {
 			// Values 1 to 8 pick Dog_bark entries 0 to 7. A value of 9 uses entry 8 once and then
 			// goes to 10, so after that no bark plays.
 			if(TUT_trig1.Whistle_var > 0 && TUT_trig1.Whistle_var < 9){
-			Dog_bark_random deez = Dog_bark[TUT_trig1.Whistle_var - 1].GetComponent<Dog_bark_random>();
-			deez.PlayAudios();
+			Dog_bark[TUT_trig1.Whistle_var - 1].GetComponent<Dog_bark_random>().PlayAudios();
 			}
 			else if (TUT_trig1.Whistle_var > 8 && TUT_trig1.Whistle_var < 10){
-			Dog_bark_random deez2 = Dog_bark[8].GetComponent<Dog_bark_random>();
-			deez2.PlayAudios2();
+			Dog_bark[8].GetComponent<Dog_bark_random>().PlayAudios2();
 			TUT_trig1.Whistle_var += 1;
 			}
 	}
