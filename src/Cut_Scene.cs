@@ -81,7 +81,7 @@ public class Cut_Scene : MonoBehaviour
 			if (t < 1.4)
 			{
 				t += 0.008f;
-				Over.GetComponent<RawImage>().color = new Color(1f, 1f, 1f, 1f);
+				Over.GetComponent<RawImage>().color = Color.white;
 				return;
 			}
 			t = 0f;
@@ -97,7 +97,7 @@ public class Cut_Scene : MonoBehaviour
 	private void NextFrame()
 	{
 		Frame++;
-		Over.GetComponent<RawImage>().color = new Color(1f, 1f, 1f, 1f);
+		Over.GetComponent<RawImage>().color = Color.white;
 		if (Frame == 0)
 		{
 			Screens[0].SetActive(true);
