@@ -44,7 +44,7 @@ public class Dog_trigger : MonoBehaviour
 			{
 				v_tar2.SetActive(false);
 				v_tar3.SetActive(true);
-				base.gameObject.SetActive(false);
+				gameObject.SetActive(false);
 			}
 		}
 	}

@@ -15,7 +15,7 @@ public class Hit_script : MonoBehaviour
 		if (other.gameObject.tag == "NPC")
 		{
 			Debug.Log("Got em");
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 	}
 
@@ -24,7 +24,7 @@ public class Hit_script : MonoBehaviour
 		// The hit box stays live for 0.1 s after Enabled(), then deactivates.
 		if (Cooldown + 0.1 <= Time.time)
 		{
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 	}
 

@@ -19,13 +19,13 @@ public class If_Shot : MonoBehaviour
 		if (Mode == 0)
 		{
 			Controller.GetComponent<ending_control>().SETend(1);
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 		else if (Health < 0f)
 		{
 			Ded.SetActive(true);
 			Controller.GetComponent<ending_control>().KILL();
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 	}
 }

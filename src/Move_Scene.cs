@@ -10,6 +10,6 @@ public class Move_Scene : MonoBehaviour
 		// level must be a scene in the build. Deactivating stops re-triggers before the load
 		// completes.
 		SceneManager.LoadScene(level);
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }
