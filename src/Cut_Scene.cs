@@ -5,7 +5,7 @@ public class Cut_Scene : MonoBehaviour
 {
 	private float t;
 
-	private float menu;
+	private float phase;
 
 	private int Frame = -1;
 
@@ -25,7 +25,7 @@ public class Cut_Scene : MonoBehaviour
 	/// </summary>
 	private void FixedUpdate()
 	{
-		if (menu == 0f)
+		if (phase == 0f)
 		{
 			if (t < 1.5)
 			{
@@ -36,11 +36,11 @@ public class Cut_Scene : MonoBehaviour
 				Over.GetComponent<AudioSource>().Play();
 				NextFrame();
 				t = 0f;
-				menu = 1f;
+				phase = 1f;
 			}
 			return;
 		}
-		if (menu == 1f)
+		if (phase == 1f)
 		{
 			// The overlay fades from white to clear in about 57 steps (0.9/0.016), then the next
 			// screen is shown.
@@ -55,11 +55,11 @@ public class Cut_Scene : MonoBehaviour
 				t = 0f;
 				// After the first fade, states cycle 3 → 2 → 3. Each pass of state 2 advances one
 				// screen.
-				menu = 3f;
+				phase = 3f;
 			}
 			return;
 		}
-		if (menu == 2f)
+		if (phase == 2f)
 		{
 			if (t < 0.9)
 			{
@@ -70,11 +70,11 @@ public class Cut_Scene : MonoBehaviour
 			{
 				NextFrame();
 				t = 0f;
-				menu = 3f;
+				phase = 3f;
 			}
 			return;
 		}
-		if (menu == 3f)
+		if (phase == 3f)
 		{
 			// State 3 holds the overlay opaque white for about 175 steps before the next fade and
 			// sound.
@@ -85,7 +85,7 @@ public class Cut_Scene : MonoBehaviour
 				return;
 			}
 			t = 0f;
-			menu = 2f;
+			phase = 2f;
 			Over.GetComponent<AudioSource>().Play();
 		}
 	}

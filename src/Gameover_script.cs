@@ -10,7 +10,7 @@ public class Gameover_script : MonoBehaviour {
     public GameObject nameplate;
     public GameObject Teeth;
     public GameObject END;
-    int menu = 0;
+    int phase = 0;
     // Timer var
     private float t = 0.0f;
     // Use this for initialization
@@ -21,7 +21,7 @@ public class Gameover_script : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        if(menu == 0){
+        if(phase == 0){
             nameplate.GetComponent<UnityEngine.UI.RawImage>().color = Color.Lerp(Color.clear, Color.white, t);
             // Color.Lerp clamps t to 1, so counting on to 2 holds full white for about another 100
             // frames.
@@ -32,11 +32,11 @@ public class Gameover_script : MonoBehaviour {
             else
             {
                 t = 0.0f;
-                menu = 1;
+                phase = 1;
             }
 
         }
-        else if(menu == 1){
+        else if(phase == 1){
             black.GetComponent<UnityEngine.UI.RawImage>().color = Color.Lerp(Color.black, Color.clear, t);
             if (t < 1f)
             {
@@ -45,10 +45,10 @@ public class Gameover_script : MonoBehaviour {
             else
             {
                 t = 0.0f;
-                menu = 2;
+                phase = 2;
             }
         }
-        else if(menu == 2){
+        else if(phase == 2){
 
             // This is only true on the first frame of the phase, because t was reset to exactly 0
             // when the phase began.
@@ -63,10 +63,10 @@ public class Gameover_script : MonoBehaviour {
             else
             {
                 t = 0.0f;
-                menu = 3;
+                phase = 3;
             }
         }
-        else if(menu == 3){
+        else if(phase == 3){
 
             if(t == 0f){
             Teeth.GetComponent<AnimatedUVs>().uvAnimationRate = new Vector2(0, 200);

@@ -9,7 +9,7 @@ public class PIZZA_goal : MonoBehaviour {
 
 	public GameObject Text;
 	private float t;
-	private float menu;
+	private float phase;
 	
 	// Use this for initialization
 	void Start () {
@@ -20,7 +20,7 @@ public class PIZZA_goal : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		if(menu==0){
+		if(phase==0){
 				// The counter grows by 0.1 per frame, so the text stays up for about 200 frames,
 				// however long those frames take.
 				if(t<20){
@@ -29,7 +29,7 @@ public class PIZZA_goal : MonoBehaviour {
 				else{
 					t=0;
 					Text.SetActive(false);
-					menu=1;
+					phase=1;
 			}
 		}
 	}

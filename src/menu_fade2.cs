@@ -5,7 +5,7 @@ public class menu_fade2 : MonoBehaviour {
 
     [SerializeField]
     private float t;
-    private float menu;
+    private float phase;
 
 	public GameObject targets;
 
@@ -15,7 +15,7 @@ public class menu_fade2 : MonoBehaviour {
 /// </summary>
 public void FixedUpdate(){
 
-        if(menu == 0f){
+        if(phase == 0f){
             targets.GetComponent<UnityEngine.UI.RawImage>().color = Color.Lerp(Color.black, Color.white, t);
             if (t < 3.0f)
             {
@@ -24,10 +24,10 @@ public void FixedUpdate(){
             else
             {
             t = 0.0f;
-            menu = 1f;
+            phase = 1f;
             }
         }
-       else if(menu ==1f){
+       else if(phase ==1f){
             targets.GetComponent<UnityEngine.UI.RawImage>().color = Color.Lerp(Color.white, Color.black, t);
             if (t < 1.5)
             {
@@ -36,10 +36,10 @@ public void FixedUpdate(){
             else
             {
                 t = 0.0f;
-                menu = 2f;
+                phase = 2f;
             }
         }
-        else if(menu ==2f){
+        else if(phase ==2f){
             SceneManager.LoadScene("menu");
         }
         }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class menu_fade_in : MonoBehaviour {
 
 
-private float menu;
+private float phase;
 private float t;
 
 /// <summary>
@@ -11,7 +11,7 @@ private float t;
 /// </summary>
 void FixedUpdate () {
 
-if(menu == 0f){
+if(phase == 0f){
             GetComponent<UnityEngine.UI.RawImage>().color = Color.Lerp(Color.white, Color.clear, t);
             if (t < 1.0f)
             {
@@ -20,7 +20,7 @@ if(menu == 0f){
             else
             {
             t = 0.0f;
-            menu = 1f;
+            phase = 1f;
             gameObject.SetActive(false);
             }
         }

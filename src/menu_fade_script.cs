@@ -11,7 +11,7 @@ public class menu_fade_script : MonoBehaviour {
     private float t;
     private float t2;
 
-    private float menu;
+    private float phase;
     private float amb;
 	
 	public GameObject[] targets;
@@ -20,7 +20,7 @@ public class menu_fade_script : MonoBehaviour {
 
         // The phase chains are separate if blocks, so a phase that ends can start the next one in
         // the same step. The else-if pairs inside each chain cannot do that.
-        if(menu == 0f){
+        if(phase == 0f){
             targets[0].GetComponent<UnityEngine.UI.RawImage>().color = Color.Lerp(Color.black, Color.white, t);
             // Lerp clamps at 1, so counting to 1.5 holds the full colour for a while before the
             // phase moves on.
@@ -31,10 +31,10 @@ public class menu_fade_script : MonoBehaviour {
             else
             {
             t = 0.0f;
-            menu = 1f;
+            phase = 1f;
             }
         }
-       else if(menu ==1f){
+       else if(phase ==1f){
             targets[0].GetComponent<UnityEngine.UI.RawImage>().color = Color.Lerp(Color.white, Color.black, t);
             if (t < 1.5)
             {
@@ -43,12 +43,12 @@ public class menu_fade_script : MonoBehaviour {
             else
             {
                 t = 0.0f;
-                menu = 2f;
+                phase = 2f;
             }
         }
 
 
-        if(menu == 2f){
+        if(phase == 2f){
         targets[0].SetActive(false);
         targets[1].SetActive(true);
         targets[1].GetComponent<UnityEngine.UI.RawImage>().color = Color.Lerp(Color.black, Color.white, t);
@@ -59,10 +59,10 @@ public class menu_fade_script : MonoBehaviour {
             else
             {
                 t = 0.0f;
-                menu = 3f;
+                phase = 3f;
             }
         }
-       else if(menu ==3f){
+       else if(phase ==3f){
             targets[1].GetComponent<UnityEngine.UI.RawImage>().color = Color.Lerp(Color.white, Color.black, t);
             if (t < 1.5)
             {
@@ -71,11 +71,11 @@ public class menu_fade_script : MonoBehaviour {
             else
             {
                 t = 0.0f;
-                menu = 4f;
+                phase = 4f;
             }
         }
 
-        if(menu == 4f){
+        if(phase == 4f){
         targets[1].SetActive(false);
         targets[6].SetActive(true);
         targets[7].SetActive(true);
@@ -89,10 +89,10 @@ public class menu_fade_script : MonoBehaviour {
             else
             {
                 t = 0.0f;
-                menu = 5f;
+                phase = 5f;
             }
         }
-       else if(menu ==5f){
+       else if(phase ==5f){
             targets[6].GetComponent<UnityEngine.UI.RawImage>().color = Color.Lerp(Color.white, Color.black, t);
         targets[7].GetComponent<UnityEngine.UI.Image>().color = Color.Lerp(Color.red, Color.black, t);
             if (t < 1.5)
@@ -102,13 +102,13 @@ public class menu_fade_script : MonoBehaviour {
             else
             {
                 t = 0.0f;
-                menu = 6f;
+                phase = 6f;
             }
         }
 
 
 
-        if(menu == 6f){
+        if(phase == 6f){
         targets[6].SetActive(false);
         targets[7].SetActive(false);
         targets[2].SetActive(true);
@@ -120,10 +120,10 @@ public class menu_fade_script : MonoBehaviour {
             else
             {
                 t = 0.0f;
-                menu = 7f;
+                phase = 7f;
             }
         }
-       else if(menu == 7f){
+       else if(phase == 7f){
         targets[3].SetActive(true);
         targets[3].GetComponent<UnityEngine.UI.RawImage>().color = Color.Lerp(Color.clear, Color.white, t);
             if (t < 1.5)
@@ -133,7 +133,7 @@ public class menu_fade_script : MonoBehaviour {
             else
             {
                 t = 0.0f;
-                menu = 8f;
+                phase = 8f;
                 targets[8].SetActive(true);
             }
         }

@@ -9,14 +9,14 @@ public class pizza_script : MonoBehaviour {
  
     public GameObject black;
    
-    int menu = 0;
+    int phase = 0;
     // Timer var
     private float t = 0.0f;
      
     // Update is called once per frame
     void Update () {
  
-        if(menu == 0){
+        if(phase == 0){
             black.GetComponent<UnityEngine.UI.RawImage>().color = Color.Lerp(Color.black, Color.clear, t);
             if (t < 5f)
             {
@@ -25,11 +25,11 @@ public class pizza_script : MonoBehaviour {
             else
             {
                 t = 0.0f;
-                menu = 1;
+                phase = 1;
             }
  
         }
-        else if(menu == 1){
+        else if(phase == 1){
                 SceneManager.LoadScene("menu");
         }
     }
