@@ -13,7 +13,6 @@ public class LevelTests : SceneTest
         return source;
     }
 
-    // Job 8
     [Fact]
     public void Ambience_start_switches_it_on_once()
     {
@@ -24,7 +23,6 @@ public class LevelTests : SceneTest
         Assert.True(Gone(trigger));
     }
 
-    // Job 9
     [Fact]
     public void Sudden_switch_swaps_the_ambiences()
     {
@@ -37,7 +35,7 @@ public class LevelTests : SceneTest
         Assert.True(Gone(trigger));
     }
 
-    // Job 10, with a second entry during the fade
+    // Also enters a second time during the fade.
     [Fact]
     public void Crossfade_raises_the_new_ambience_and_drops_the_old()
     {
@@ -59,7 +57,6 @@ public class LevelTests : SceneTest
         Assert.Equal(0f, old.volume, 2);
     }
 
-    // Job 11
     [Fact]
     public void Fade_half_lowers_the_ambience_to_amount()
     {
@@ -74,7 +71,6 @@ public class LevelTests : SceneTest
         Assert.Equal(0.3f, ambience.volume, 3);
     }
 
-    // Job 12
     [Fact]
     public void Show_once_shows_its_target_and_switches_off()
     {
@@ -85,7 +81,6 @@ public class LevelTests : SceneTest
         Assert.False(trigger.gameObject.activeSelf);
     }
 
-    // Job 13
     [Fact]
     public void Tutorial_trigger_shows_its_text_for_a_while()
     {
@@ -101,7 +96,6 @@ public class LevelTests : SceneTest
         Assert.False(trigger.Dicks.activeSelf);
     }
 
-    // Job 14
     [Fact]
     public void Whistle_stage_goes_up_by_one()
     {
@@ -135,7 +129,6 @@ public class LevelTests : SceneTest
         return (whistle, dogs);
     }
 
-    // Job 15
     [Fact]
     public void Whistle_makes_the_stage_dog_bark_two_to_three_seconds_later()
     {
@@ -192,7 +185,6 @@ public class LevelTests : SceneTest
         return trigger;
     }
 
-    // Job 16
     [Fact]
     public void Dog_runs_away_then_the_scene_moves_on()
     {
@@ -223,7 +215,6 @@ public class LevelTests : SceneTest
         Assert.False(trigger.gameObject.activeSelf);
     }
 
-    // Job 17
     [Fact]
     public void Tunnel_forces_prone_and_leaving_undoes_it()
     {
@@ -265,7 +256,6 @@ public class LevelTests : SceneTest
         return player;
     }
 
-    // Job 18
     [Fact]
     public void F_switches_the_flashlights_off_and_on()
     {
@@ -294,7 +284,6 @@ public class LevelTests : SceneTest
         Assert.Equal(0f, Time.timeScale);
     }
 
-    // Job 19
     [Fact]
     public void Light_glitch_plays_a_flicker_and_its_sound()
     {
@@ -312,7 +301,6 @@ public class LevelTests : SceneTest
         Assert.True(Gone(trigger));
     }
 
-    // Job 20
     [Fact]
     public void Pause_button_turns_red_under_the_pointer()
     {
@@ -324,7 +312,6 @@ public class LevelTests : SceneTest
         Assert.Equal(Color.white, image.color);
     }
 
-    // Job 21
     [Fact]
     public void Radio_plays_after_a_long_stay_then_switches_off()
     {
@@ -346,7 +333,6 @@ public class LevelTests : SceneTest
         Assert.False(radio.snd2.activeSelf);
     }
 
-    // Job 22
     [Fact]
     public void Candle_flicker_gets_a_random_speed()
     {
@@ -357,7 +343,7 @@ public class LevelTests : SceneTest
         Assert.InRange(animation["light_candle_flicker"].speed, 0.5f, 1f);
     }
 
-    // Job 23, with the renderer hidden for a while
+    // Also hides the renderer for a while.
     [Fact]
     public void Scrolling_uvs_follow_rate_times_time_even_while_hidden()
     {
@@ -378,7 +364,6 @@ public class LevelTests : SceneTest
         Assert.Equal(Vector2.zero, renderer.materials[0].GetTextureOffset("Water_D"));
     }
 
-    // Job 24
     [Fact]
     public void Colour_flicker_now_and_then_shades_the_image()
     {
@@ -396,7 +381,6 @@ public class LevelTests : SceneTest
         Assert.InRange(changes, 30, 140);
     }
 
-    // Job 25
     [Fact]
     public void Save_icon_fades_in_and_out_then_hides()
     {
@@ -409,7 +393,6 @@ public class LevelTests : SceneTest
         Assert.Equal(0f, save.start);
     }
 
-    // Job 26
     [Fact]
     public void Kill_effect_fades_from_red_and_starts_red_again()
     {
@@ -439,7 +422,6 @@ public class LevelTests : SceneTest
         return blood;
     }
 
-    // Job 27
     [Fact]
     public void Blood_decals_land_on_the_floor_below()
     {
@@ -470,7 +452,6 @@ public class LevelTests : SceneTest
         Assert.Contains("Missing Paint decal prefab!", Output(() => Engine.Frame()));
     }
 
-    // Job 28
     [Fact]
     public void Gibs_show_all_four_blood_objects()
     {
@@ -483,7 +464,6 @@ public class LevelTests : SceneTest
         Assert.True(gibs.blood1.activeSelf && gibs.blood2.activeSelf && gibs.blood3.activeSelf && gibs.blood4.activeSelf);
     }
 
-    // Job 29
     [Fact]
     public void Scene_change_loads_the_named_level()
     {

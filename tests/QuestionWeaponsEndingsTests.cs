@@ -6,7 +6,6 @@ using Xunit;
 
 public class QuestionWeaponsEndingsTests : SceneTest
 {
-    // Job 30
     [Fact]
     public void Question_screen_stops_time_and_shows_the_field()
     {
@@ -21,7 +20,7 @@ public class QuestionWeaponsEndingsTests : SceneTest
         Assert.Contains("ears", Output(() => Add<Ques_Script>().GetInput("ears")));
     }
 
-    // Job 31: the three fields and the button feed Game_Control; an untouched field stays empty.
+    // The three fields and the button feed Game_Control; an untouched field stays empty.
     [Theory]
     [InlineData("eyes", "Teeth", "HAIR", "level_gun")]
     [InlineData("pizza", "pizza", "pizza", "pizza")]
@@ -50,7 +49,6 @@ public class QuestionWeaponsEndingsTests : SceneTest
         return hit;
     }
 
-    // Job 32
     [Fact]
     public void Hammer_opens_the_hit_box_for_a_tenth_of_a_second_once_a_second()
     {
@@ -87,7 +85,6 @@ public class QuestionWeaponsEndingsTests : SceneTest
         return npc;
     }
 
-    // Job 33
     [Fact]
     public void Shooting_in_mode_0_ends_the_game_at_once()
     {
@@ -134,7 +131,6 @@ public class QuestionWeaponsEndingsTests : SceneTest
         Assert.Equal("credits", Active);
     }
 
-    // Job 34
     [Fact]
     public void End_of_game_frees_the_cursor_for_the_credits()
     {
@@ -164,7 +160,6 @@ public class QuestionWeaponsEndingsTests : SceneTest
         return (roll, background, music);
     }
 
-    // Job 35
     [Fact]
     public void Credits_scroll_down_then_return_to_the_splash()
     {
@@ -199,7 +194,6 @@ public class QuestionWeaponsEndingsTests : SceneTest
         Assert.Equal("splash", Active);
     }
 
-    // Job 36
     [Fact]
     public void Game_over_runs_its_phases_then_loads_the_menu()
     {
@@ -224,7 +218,6 @@ public class QuestionWeaponsEndingsTests : SceneTest
         Assert.True(over.END.activeSelf);
     }
 
-    // Job 37
     [Fact]
     public void Pizza_scene_fades_in_then_holds_before_the_menu()
     {
@@ -237,7 +230,6 @@ public class QuestionWeaponsEndingsTests : SceneTest
         Assert.InRange(Until(() => Active == "menu"), 345, 356);
     }
 
-    // Job 38
     [Fact]
     public void Pizza_goal_shows_its_text_for_a_while_and_wins_on_entry()
     {

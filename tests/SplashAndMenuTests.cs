@@ -5,7 +5,6 @@ using Xunit;
 
 public class SplashAndMenuTests : SceneTest
 {
-    // Job 1
     [Fact]
     public void Splash_fades_black_to_white_and_back_then_loads_the_menu()
     {
@@ -20,7 +19,6 @@ public class SplashAndMenuTests : SceneTest
         Assert.InRange(frames + 501, 670, 685);
     }
 
-    // Job 2
     [Fact]
     public void Menu_intro_runs_its_targets_in_order()
     {
@@ -51,7 +49,6 @@ public class SplashAndMenuTests : SceneTest
         Assert.InRange(ambience.volume, 0.05f, 0.5f);
     }
 
-    // Job 3
     [Fact]
     public void Fade_in_cover_goes_clear_and_hides_itself()
     {
@@ -64,7 +61,6 @@ public class SplashAndMenuTests : SceneTest
         Assert.Equal(Color.clear, cover.color);
     }
 
-    // Job 4
     [Fact]
     public void Menu_start_restarts_time_and_frees_the_cursor()
     {
@@ -77,7 +73,6 @@ public class SplashAndMenuTests : SceneTest
         Assert.True(CursorFree);
     }
 
-    // Job 5
     [Theory]
     [InlineData(0f, "scene", false)]
     [InlineData(2f, "test", true)]
@@ -102,7 +97,6 @@ public class SplashAndMenuTests : SceneTest
         Assert.Equal(value == 0f ? 0f : 1f, Time.timeScale);
     }
 
-    // Job 6
     [Theory]
     [InlineData(0f, "scene", false)]
     [InlineData(2f, "test", true)]
@@ -118,7 +112,6 @@ public class SplashAndMenuTests : SceneTest
         Assert.Equal(scene, Active);
     }
 
-    // Job 7
     [Fact]
     public void Cutscene_shows_seven_screens_then_loads_the_level()
     {
